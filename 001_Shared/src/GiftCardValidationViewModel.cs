@@ -2,6 +2,7 @@ using com.mivalin.devices.api;
 using System;
 using System.Collections.Generic;
 using System.Linq.Expressions;
+using Shared.MivaLin.Menu;
 
 namespace Shared
 {

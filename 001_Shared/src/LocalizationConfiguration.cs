@@ -4,7 +4,7 @@ namespace Shared
     /// Holds the store's weight unit and currency code, written and read as a fixed two-field
     /// sequence.
     /// </summary>
-    public class LocalizationConfiguration : ISerializable, IDeserializable<HandHeldDeviceConfiguration>
+    public class LocalizationConfiguration : ISerializable, IDeserializable<LocalizationConfiguration>
     {
         public UnitOfMeasure weightUOM { get; set; }
 

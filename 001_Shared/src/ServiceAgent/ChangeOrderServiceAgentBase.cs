@@ -22,6 +22,11 @@ namespace Shared.ServiceAgent
             return base.ReportWarning(smartWarning, successCallback, response);
         }
 
+        protected override void OnSuccess(TResponseBase response)
+        {
+            callbackAction?.Invoke(convertSmartOrder(response), convertShopper(response));
+        }
+
         protected SmartOrder convertSmartOrder(TResponseBase response)
         {
             // Null-conditional access passes null to the converter when there is no response.

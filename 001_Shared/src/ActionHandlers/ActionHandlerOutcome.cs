@@ -1,0 +1,12 @@
+namespace Shared
+{
+    public enum ActionHandlerOutcome
+    {
+        Success,
+        Failed,
+        Offline,
+        ServiceNotFound,
+        ServiceNotAcceptable,
+        GiftCardActivationOffline
+    }
+}

@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace Shared
+{
+    public interface IActionHandler
+    {
+        Task<ActionHandlerOutcome> ExecuteAsync();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public interface IBasketCalculationActionHandler : IActionHandler
+    {
+        void initialize(long orderId);
+    }
+}

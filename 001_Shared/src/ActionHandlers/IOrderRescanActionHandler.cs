@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public interface IOrderRescanActionHandler : IActionHandler
+    {
+        void initialize(long orderId);
+    }
+}

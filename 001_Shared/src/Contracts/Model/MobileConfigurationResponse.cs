@@ -1,0 +1,7 @@
+namespace Shared.MivaLin.Contracts.Model
+{
+    public class MobileConfigurationResponse : SmartResponse
+    {
+        public SmartAppConfiguration configuration { get; set; }
+    }
+}

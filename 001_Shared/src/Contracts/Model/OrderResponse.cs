@@ -1,0 +1,7 @@
+namespace Shared.MivaLin.Contracts.Model
+{
+    public class OrderResponse : SmartResponse
+    {
+        public OrderContract order { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public interface ILanguageUtil
+    {
+        string LocalizedString(string key);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Shared
+{
+    public interface IApplicationLifecycleManager
+    {
+        SmartAppConfiguration GetAppConfiguration();
+        void SetAppConfiguration(SmartAppConfiguration appConfiguration);
+    }
+}

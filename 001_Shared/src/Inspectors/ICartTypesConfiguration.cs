@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public interface ICartTypesConfiguration
+    {
+        string[] SupportedCartTypes { get; set; }
+    }
+}

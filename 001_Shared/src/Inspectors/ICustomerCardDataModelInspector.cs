@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public interface ICustomerCardDataModelInspector
+    {
+        string uuid { get; set; }
+    }
+}

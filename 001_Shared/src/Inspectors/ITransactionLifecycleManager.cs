@@ -1,0 +1,8 @@
+namespace Shared
+{
+    public interface ITransactionLifecycleManager
+    {
+        SmartOrder GetSmartOrder();
+        void SetSmartOrder(SmartOrder order);
+    }
+}

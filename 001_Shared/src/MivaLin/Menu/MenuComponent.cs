@@ -1,0 +1,9 @@
+namespace Shared.MivaLin.Menu
+{
+    /// <summary>
+    /// An entry of a screen's menu.
+    /// </summary>
+    public class MenuComponent
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Shared.MivaLin.Model
+{
+    public enum BarcodeEntryAction
+    {
+        SCANNED,
+        SELECTED
+    }
+}

@@ -1,0 +1,7 @@
+namespace Shared.MivaLin.Model
+{
+    public enum BarcodeEntryReason
+    {
+        ORDER
+    }
+}

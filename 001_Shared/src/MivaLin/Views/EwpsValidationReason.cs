@@ -1,0 +1,10 @@
+namespace Shared.MivaLin.Views
+{
+    public enum EwpsValidationReason
+    {
+        NumberOfValidationsExceeds,
+        ValidationOverWeight,
+        ValidationUnderWeight,
+        ApproachAttendant
+    }
+}

@@ -1,0 +1,9 @@
+namespace Shared
+{
+    public enum ActionName
+    {
+        None,
+        ApproveOrder,
+        RejectOrder
+    }
+}

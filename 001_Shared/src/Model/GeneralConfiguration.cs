@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public class GeneralConfiguration
+    {
+        public Language[] supportedLanguages { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public class OrderValidationInfo
+    {
+        public OrderValidation lastValidation { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public class Shopper
+    {
+        public string id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public class SmartAppConfiguration
+    {
+        public GeneralConfiguration generalConfiguration { get; set; }
+    }
+}

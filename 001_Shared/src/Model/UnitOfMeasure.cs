@@ -1,0 +1,8 @@
+namespace Shared
+{
+    public enum UnitOfMeasure
+    {
+        Kilogram,
+        Pound
+    }
+}

@@ -1,0 +1,9 @@
+namespace Shared
+{
+    public enum ValidationReason
+    {
+        ValidationPassed,
+        ValidationOverWeight,
+        ValidationUnderWeight
+    }
+}

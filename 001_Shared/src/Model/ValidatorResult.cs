@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public class ValidatorResult
+    {
+        public ValidationReason validationReason { get; set; }
+    }
+}

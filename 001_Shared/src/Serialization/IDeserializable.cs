@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public interface IDeserializable<T>
+    {
+        void Deserialize(IDeserializer deserializer);
+    }
+}

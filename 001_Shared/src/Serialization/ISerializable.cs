@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public interface ISerializable
+    {
+        void Serialize(ISerializer serializer, int flags);
+    }
+}

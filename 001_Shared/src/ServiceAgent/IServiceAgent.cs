@@ -1,0 +1,9 @@
+using System.Threading.Tasks;
+
+namespace MivaLin.ServiceAgent
+{
+    public interface IServiceAgent
+    {
+        Task ExecuteAsync();
+    }
+}

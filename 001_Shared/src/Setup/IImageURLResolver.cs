@@ -1,0 +1,7 @@
+namespace Shared
+{
+    public interface IImageURLResolver
+    {
+        string GetImageURL(string imageName);
+    }
+}

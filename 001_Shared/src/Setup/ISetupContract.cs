@@ -1,0 +1,6 @@
+namespace Shared.MivaLin.Contracts
+{
+    public interface ISetupContract
+    {
+    }
+}

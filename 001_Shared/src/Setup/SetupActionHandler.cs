@@ -1,0 +1,6 @@
+namespace Shared
+{
+    public class SetupActionHandler : ISetupActionHandler
+    {
+    }
+}

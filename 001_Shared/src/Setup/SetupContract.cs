@@ -1,0 +1,6 @@
+namespace Shared.MivaLin.Contracts
+{
+    public class SetupContract : ISetupContract
+    {
+    }
+}

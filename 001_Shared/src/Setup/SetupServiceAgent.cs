@@ -1,0 +1,6 @@
+namespace MivaLin.ServiceAgent
+{
+    public class SetupServiceAgent : ISetupServiceAgent
+    {
+    }
+}
