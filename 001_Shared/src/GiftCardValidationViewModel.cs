@@ -129,6 +129,7 @@ namespace Shared
 
             if (outcome == ActionHandlerOutcome.Success)
             {
+                actionHandlerSuccess = true;
                 // Recalculates the basket before leaving so the cart shows the added card.
                 executeBasketCalculationActionHandler();
                 navigateBackToCart();
