@@ -1,7 +1,6 @@
 using System.Text;
 using Android.Content;
 using Android.OS;
-using Android.Support.V4.App;
 using Android.Support.V4.Content;
 using Shared;
 using Shared.MivaLin.Views;

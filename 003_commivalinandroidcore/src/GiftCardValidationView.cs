@@ -7,11 +7,9 @@ using Android.Views;
 using Android.Widget;
 using com.mivalin.android.core.sdk;
 using Shared;
-using MvvmCross.Localization;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross;
 using System.Collections.Generic;
-using Android.Support.Design.Widget;
 
 namespace com.mivalin.android.core
 {

@@ -13,7 +13,6 @@ using Android.Text;
 using Android.Text.Style;
 using Android.Graphics;
 using Android.Support.V4.Content;
-using static com.mivalin.android.core.sdk.CellPurchasedItemsView;
 
 namespace com.mivalin.android.core
 {
@@ -26,6 +25,7 @@ namespace com.mivalin.android.core
         private int currentlyHandledPosition = -1;
 
         public event EventHandler<ItemErrorDto> handleItemEvent;
+        public event EventHandler<ItemErrorDto> removeItemEvent;
 
         private ItemErrorContainer _container;
         public ItemErrorContainer container
@@ -61,6 +61,7 @@ namespace com.mivalin.android.core
             get
             {
                 int item = 0;
+                scanningErrorSection = linkedItemSection = giftCardSection = -1;
                 if (container == null) { return 0; }
 
                 if (container.itemErrorDtos != null && container.itemErrorDtos.Count > 0)
@@ -160,13 +161,19 @@ namespace com.mivalin.android.core
         public override RowViewHolder OnCreateRow(ViewGroup parent, int section)
         {
             var view = LayoutInflater.From(parent.Context).Inflate(OnlineItemErrorRowViewHolder.layoutResource, parent, false);
-            return new OnlineItemErrorRowViewHolder(view, handleItem, null);
+            return new OnlineItemErrorRowViewHolder(view, handleItem, removeItem);
         }
 
         void handleItem(ItemErrorDto itemError, int position)
         {
             this.currentlyHandledPosition = position;
             handleItemEvent?.Invoke(this, itemError);
+        }
+
+        void removeItem(ItemErrorDto itemError, int position)
+        {
+            removeItemEvent?.Invoke(this, itemError);
+            NotifyDataSetChanged();
         }
 
         internal class OnlineItemErrorHeaderViewHolder : HeaderViewHolder

@@ -16,6 +16,16 @@ namespace Shared
             ExecuteActionHandlerAsync(actionHandler, true, null);
         }
 
+        /// <summary>
+        /// The cart's counter shows the current order's items.
+        /// </summary>
+        public override void OnViewStart()
+        {
+            base.OnViewStart();
+            SmartOrder order = GetSmartOrder();
+            Count = order == null ? 0 : (int)order.totalItems;
+        }
+
         public override List<MenuComponent> getMenuComponents()
         {
             return orderExistsComponents;

@@ -1,0 +1,9 @@
+using Android.Views;
+
+namespace com.mivalin.android.core.sdk
+{
+    public interface IMainActivityTopNavBar
+    {
+        void InitializeBackButton(View root);
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for Xamarin.Android (the Android host can't be had here): the members the app calls.
+namespace Android.Content
+{
+    public class Context
+    {
+    }
+}

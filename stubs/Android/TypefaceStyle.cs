@@ -1,0 +1,9 @@
+// Stand-in for Xamarin.Android (the Android host can't be had here): the members the app calls.
+namespace Android.Graphics
+{
+    public enum TypefaceStyle
+    {
+        Normal,
+        Bold
+    }
+}

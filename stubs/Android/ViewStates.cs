@@ -1,0 +1,10 @@
+// Stand-in for Xamarin.Android (the Android host can't be had here): the members the app calls.
+namespace Android.Views
+{
+    public enum ViewStates
+    {
+        Visible,
+        Invisible,
+        Gone
+    }
+}
