@@ -95,7 +95,7 @@ namespace Tests
 
                 Assert.True(Scanner.Scan("111", BarcodeType.Ean13));
                 WaitForAlert().ClickPositive();
-                Assert.Contains("Scan the activation code", AndroidHost.Screen());
+                TestApp.WaitFor(() => !Scanner.IsPaused && AndroidHost.Screen().Contains("Scan the activation code"));
                 Assert.False(Scanner.Scan("5012345678900", BarcodeType.Code128));
                 Assert.True(Scanner.Scan("5012345678900", BarcodeType.Ean13));
                 WaitForScreen<MainView>();
@@ -118,9 +118,11 @@ namespace Tests
                 WaitForScreen<MainView>();
 
                 OpenGiftCardScreen(false);
+                double total = CurrentOrder.totalPrice;
                 AndroidHost.Foreground.FindViewById<Button>(Resource.Id.giftCardCancelBtn).PerformClick();
                 WaitForScreen<MainView>();
                 Assert.Null(SmartResolver.GetInstance<IGiftCardValidationModelInspector>().barcode);
+                Assert.Equal(total, CurrentOrder.totalPrice);
             }
         }
 
