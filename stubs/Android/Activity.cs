@@ -17,7 +17,7 @@ namespace Android.App
 
         public Activity()
         {
-            Window = new Window(this);
+            Window = new Window();
         }
 
         protected virtual void OnCreate(Bundle savedInstanceState)

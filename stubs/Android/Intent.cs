@@ -6,7 +6,6 @@ namespace Android.Content
 {
     public class Intent
     {
-        public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
 
         public string Action { get; set; }

@@ -63,14 +63,6 @@ namespace Android.Support.V7.Widget
             Redraw();
         }
 
-        public ViewHolder FindViewHolderForAdapterPosition(int position)
-        {
-            lock (holders)
-            {
-                return position >= 0 && position < holders.Count ? holders[position] : null;
-            }
-        }
-
         private void Redraw()
         {
             lock (holders)

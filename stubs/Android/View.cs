@@ -18,7 +18,6 @@ namespace Android.Views
         public Context Context { get; }
         public int Id { get; set; }
         public ViewStates Visibility { get; set; }
-        public ViewGroup Parent { get; internal set; }
 
         public View(Context context)
         {

@@ -23,7 +23,6 @@ namespace Android.Views
         public void AddView(View child)
         {
             children.Add(child);
-            child.Parent = this;
         }
 
         public void RemoveAllViews()
