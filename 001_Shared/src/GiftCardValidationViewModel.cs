@@ -60,7 +60,7 @@ namespace Shared
             set
             {
                 _totalReductionPrice = value;
-                RaisePropertyChanged(() => TotalGrossPrice);
+                RaisePropertyChanged(() => TotalReductionPrice);
             }
         }
         public string InstructionsTitle

@@ -17,8 +17,7 @@ namespace Shared
 
         public override void OnViewCreate()
         {
-            // Calls OnViewStart from OnViewCreate, so base start logic runs at view creation.
-            base.OnViewStart();
+            base.OnViewCreate();
             this.onlineModelInspector = SmartResolver.GetInstance<IOnlineItemErrorsMobelInspector>();
         }
 
