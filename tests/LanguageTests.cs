@@ -46,6 +46,7 @@ namespace Tests
             Assert.IsType<PrilalixConfigurationFlag>(flag);
             Assert.Equal("https://store.example/eula-prilalix/en.html", flag.getEulaUrl("en"));
             Assert.Equal("USD", flag.CultureInfoList()[0].name);
+            Assert.Equal("840", ((ConfigurationFlagBase)flag).CountryCurrencyCode());
         }
     }
 }

@@ -71,7 +71,7 @@ namespace com.mivalin.ext.prilalix.core
         ///     CountryCurrencyCode
         /// </summary>
         /// <returns>CountryCurrencyCode</returns>
-        public override string CountryCurrencyCode() => "376";
+        public override string CountryCurrencyCode() => "840";
 
         /// <summary>
         ///     Eula Url
