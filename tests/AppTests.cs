@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Android.App;
 using Android.Content;
+using Android.Graphics;
 using Android.Support.V7.Widget;
 using Android.Views;
 using Android.Widget;
@@ -204,13 +205,23 @@ namespace Tests
                 List<string> calls = new List<string>();
                 List<ItemErrorDto> errors = new List<ItemErrorDto> { new ItemErrorDto("7290000000011", "error", null, null, 110, "1"), new OnlineItemErrorDto(GiftCard, "error", "Gift card $50", null, 120, "4", null, null) };
                 RecyclerView list = new RecyclerView(AndroidHost.Foreground);
-                list.SetAdapter(new ItemErrorAdapter(errors, (item, position) => calls.Add("handle " + item.barcode + " " + position), (item, position) => calls.Add("remove " + item.barcode + " " + position)));
+                ItemErrorAdapter adapter = new ItemErrorAdapter(errors, (item, position) => calls.Add("handle " + item.barcode + " " + position), (item, position) => calls.Add("remove " + item.barcode + " " + position));
+                list.SetAdapter(adapter);
                 Assert.Equal(2, list.ChildCount);
                 Assert.Equal("offlineScanningErrorIcon", list.GetChildAt(0).FindViewById<ImageView>(Resource.Id.itemImage).Drawable.Name);
                 Assert.Equal("Gift card $50", list.GetChildAt(1).FindViewById<TextView>(Resource.Id.titleTextView).Text);
                 list.GetChildAt(1).FindViewById<View>(Resource.Id.actionButton).PerformClick();
                 list.GetChildAt(1).FindViewById<View>(Resource.Id.errorTextView).PerformClick();
                 Assert.Equal(new[] { "handle " + GiftCard + " 1", "remove " + GiftCard + " 1" }, calls);
+
+                // A holder bound anew to the other kind of item keeps nothing of the old one.
+                (errors[0], errors[1]) = (errors[1], errors[0]);
+                adapter.NotifyItemChanged(0);
+                adapter.NotifyItemChanged(1);
+                TextView removeLink = list.GetChildAt(0).FindViewById<TextView>(Resource.Id.errorTextView);
+                Assert.Equal((0, TypefaceStyle.Normal), (removeLink.TextColor.R, removeLink.TypefaceStyle));
+                Assert.False(list.GetChildAt(1).FindViewById<View>(Resource.Id.errorTextView).PerformClick());
+                Assert.Equal(2, calls.Count);
             }
         }
 

@@ -262,6 +262,8 @@ namespace com.mivalin.android.core
                     SpannableString content = new SpannableString(handleStr);
                     content.SetSpan(new UnderlineSpan(), 0, content.Length(), 0);
                     this.errorTextView.SetText(content, TextView.BufferType.Spannable);
+                    this.errorTextView.SetTextColor(new Color(0, 0, 0));
+                    FontsManager.Instance.overrideFont(this.errorTextView, false);
 
                     this.errorTextView.SetOnClickListener(new OnClickListener(() => {
                         this.removeItem?.Invoke(item, this.AdapterPosition);
@@ -272,6 +274,7 @@ namespace com.mivalin.android.core
                     this.errorTextView.Text = LanguageUtils.LocalizedString(String.Format("Title_{0}", item.errorCode));
                     this.errorTextView.SetTextColor(new Color(255, 0, 0));
                     FontsManager.Instance.overrideFont(this.errorTextView, true);
+                    this.errorTextView.SetOnClickListener(null);
                     this.actionButton.Visibility = ViewStates.Gone;
                 }
 
