@@ -284,7 +284,7 @@ namespace com.mivalin.android.core
             {
                 if (item is LinkedItemErrorDto)
                 {
-                    this.associator.associate(this.itemImage, (IProductParamsProvider)item);
+                    this.associator.associate(this.itemImage, item);
                 }
                 else if (item is OnlineItemErrorDto)
                 {
@@ -301,7 +301,7 @@ namespace com.mivalin.android.core
                     }
                     else
                     {
-                        this.associator.associate(this.itemImage, (IProductParamsProvider)item);
+                        this.associator.associate(this.itemImage, item);
                     }
                 }
 
