@@ -40,7 +40,7 @@ namespace Example
                     new LinkedItem { barcode = "7290000000028", description = "Red apples 1kg" },
                     new LinkedItem { barcode = "7290000000035", description = "Green apples 1kg" }
                 };
-                ItemErrorContainer container = SmartResolver.GetInstance<IOnlineItemErrorsMobelInspector>().container;
+                ItemErrorContainer container = SmartResolver.GetInstance<IOnlineItemErrorsModelInspector>().container;
                 container.itemErrorDtos.Add(new ItemErrorDto("7290000000011", "error", null, "7290000000011", 110, "1"));
                 container.linkedItemErrorDtos.Add(new LinkedItemErrorDto("200", "error", "Apples", "200", 118, "2", apples));
                 container.linkedItemErrorDtos.Add(new LinkedItemErrorDto("201", "error", "Loose apples", "201", 118, "3", apples));

@@ -138,7 +138,7 @@ namespace Tests
             using (StartApp())
             {
                 List<LinkedItem> apples = new List<LinkedItem> { new LinkedItem { barcode = "7290000000028", description = "Red apples 1kg" }, new LinkedItem { barcode = "7290000000035", description = "Green apples 1kg" } };
-                ItemErrorContainer container = SmartResolver.GetInstance<IOnlineItemErrorsMobelInspector>().container;
+                ItemErrorContainer container = SmartResolver.GetInstance<IOnlineItemErrorsModelInspector>().container;
                 container.itemErrorDtos.Add(new ItemErrorDto("7290000000011", "error", null, "7290000000011", 110, "1"));
                 container.linkedItemErrorDtos.Add(new LinkedItemErrorDto("200", "error", "Apples", "200", 118, "2", apples));
                 container.linkedItemErrorDtos.Add(new LinkedItemErrorDto("201", "error", "More apples", "201", 118, "3", apples));
@@ -181,7 +181,7 @@ namespace Tests
         {
             using (StartApp())
             {
-                ItemErrorContainer container = SmartResolver.GetInstance<IOnlineItemErrorsMobelInspector>().container;
+                ItemErrorContainer container = SmartResolver.GetInstance<IOnlineItemErrorsModelInspector>().container;
                 container.linkedItemErrorDtos.Add(new LinkedItemErrorDto("200", "error", "Apples", "200", 118, "2", new List<LinkedItem>()));
                 container.onlineItemErrorDtos.Add(new OnlineItemErrorDto(GiftCard, "error", "Gift card $50", null, 120, "4", null, null));
                 SmartNavigator.Instance.Navigate<OnlineItemErrorsViewModel>();

@@ -163,7 +163,7 @@ namespace Shared
         }
         private void navigateAsOfflineItem()
         {
-            IOnlineItemErrorsMobelInspector onlineModelInspector = SmartResolver.GetInstance<IOnlineItemErrorsMobelInspector>();
+            IOnlineItemErrorsModelInspector onlineModelInspector = SmartResolver.GetInstance<IOnlineItemErrorsModelInspector>();
             
             // Removes the matching error only when actionHandlerSuccess is true; breaking right
             // after Remove keeps the loop from continuing over the modified list.

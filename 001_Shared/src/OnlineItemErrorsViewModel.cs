@@ -13,12 +13,12 @@ namespace Shared
     /// </summary>
     public class OnlineItemErrorsViewModel : MenuViewModel
     {
-        public IOnlineItemErrorsMobelInspector onlineModelInspector { get; private set; }
+        public IOnlineItemErrorsModelInspector onlineModelInspector { get; private set; }
 
         public override void OnViewCreate()
         {
             base.OnViewCreate();
-            this.onlineModelInspector = SmartResolver.GetInstance<IOnlineItemErrorsMobelInspector>();
+            this.onlineModelInspector = SmartResolver.GetInstance<IOnlineItemErrorsModelInspector>();
         }
 
         public void handleItem(object sender, ItemErrorDto itemError)

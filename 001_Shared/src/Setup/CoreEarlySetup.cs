@@ -25,7 +25,7 @@ namespace Shared
             SmartResolver.RegisterSingleton<IGiftCardValidationModelInspector>(new GiftCardValidationModelInspector());
             SmartResolver.RegisterSingleton<IOrderValidationModelInspector>(new OrderValidationModelInspector());
             SmartResolver.RegisterSingleton<IAdminOrderModelInspector>(new AdminOrderModelInspector());
-            SmartResolver.RegisterSingleton<IOnlineItemErrorsMobelInspector>(new OnlineItemErrorsMobelInspector());
+            SmartResolver.RegisterSingleton<IOnlineItemErrorsModelInspector>(new OnlineItemErrorsModelInspector());
             SmartResolver.RegisterSingleton<ILinkedItemModelInspector>(new LinkedItemModelInspector());
             SmartResolver.RegisterSingleton<ICustomerCardDataModelInspector>(new CustomerCardDataModelInspector());
 

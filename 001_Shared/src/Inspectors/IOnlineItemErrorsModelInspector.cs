@@ -2,7 +2,7 @@ using Shared.MivaLin;
 
 namespace Shared
 {
-    public interface IOnlineItemErrorsMobelInspector
+    public interface IOnlineItemErrorsModelInspector
     {
         ItemErrorContainer container { get; set; }
         bool DoneWithItems { get; set; }

@@ -6,7 +6,7 @@ namespace Shared
     /// <summary>
     /// Holds the order's item errors for the errors screen and tells it when to redraw.
     /// </summary>
-    public class OnlineItemErrorsMobelInspector : IOnlineItemErrorsMobelInspector
+    public class OnlineItemErrorsModelInspector : IOnlineItemErrorsModelInspector
     {
         public ItemErrorContainer container { get; set; } = new ItemErrorContainer();
         public bool DoneWithItems { get; set; }
