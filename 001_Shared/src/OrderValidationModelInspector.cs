@@ -19,7 +19,7 @@ namespace Shared
 
             var validatorList = SmartResolver.GetInstance<ITransactionLifecycleManager>().GetSmartOrder().validation?.lastValidation?.validatorResults;
 
-            ValidatorResult gaussainResult = null;
+            ValidatorResult gaussianResult = null;
             // With no validator results there is nothing to explain, so the user is sent to an
             // attendant.
             if(validatorList == null || validatorList.Count == 0)
@@ -32,13 +32,13 @@ namespace Shared
                 // Only the first Gaussian result is considered; any other results are ignored.
                 if(result is GaussianValidatorResult)
                 {
-                    gaussainResult = result;
+                    gaussianResult = result;
                     break;
                 }
             }
 
             // A missing Gaussian result or any other reason falls to ApproachAttendant.
-            switch (gaussainResult?.validationReason)
+            switch (gaussianResult?.validationReason)
             {
                 case ValidationReason.ValidationOverWeight:
                     return EwpsValidationReason.ValidationOverWeight;

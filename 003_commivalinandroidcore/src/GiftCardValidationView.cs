@@ -14,7 +14,7 @@ using System.Collections.Generic;
 namespace com.mivalin.android.core
 {
     /**
-     * Logic for Gif Card Validation page
+     * Logic for Gift Card Validation page
      */
     [Activity(Label = "GiftCardValidationView", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait)]
     public class GiftCardValidationView : MenuableActivity<GiftCardValidationViewModel>
